@@ -153,6 +153,9 @@ namespace JalviNia
 				id_constant_power_small[i] = id_constant_power_small[i - 1] / 10.0;
 				id_constant_power_big[i] = id_constant_power_big[i - 1] * 10.0;
 			}
+			// The tableau and the error rows are filled only in part by each call.
+			Array.Clear(id_kamut_new);
+			Array.Clear(ii_ret_errors);
 		}//fin f_ini_var
 
 		//*****************f_linpro***********************

@@ -44,6 +44,7 @@ namespace SyraVio
                     return "file_not_Exists";
                 }
                 
+                MatrixCount = 0;
                 using (StreamReader sr = new StreamReader(filename))
                 {
                     ls_line = sr.ReadLine();

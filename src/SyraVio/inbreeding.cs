@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -36,6 +37,9 @@ namespace SyraVio
             // Each field list begins with " " and every row adds a leading ",", so after
             // splitting, row n is at position n and position 0 holds only the placeholder.
             ls_index = ls_input_index_em = ls_input_index_av = ls_output_inb = ls_factor = " ";
+            // A file that can't be read leaves the pedigree loaded before it.
+            long ll_count = MatrixCount;
+            KIRVA[] lstr_kirva = str_kirva;
 
             try
             {
@@ -83,17 +87,19 @@ namespace SyraVio
                     for (long l = 1; l <= MatrixCount; l++)
                     {
                         // Parsed as double and truncated, so "12.0" gives 12.
-                        str_kirva[l].index = (long)Convert.ToDouble(str_index[l]);
-                        str_kirva[l].input_index_em = (long)Convert.ToDouble(str_input_index_em[l]);
-                        str_kirva[l].input_index_av = (long)Convert.ToDouble(str_input_index_av[l]);
-                        str_kirva[l].output_inb = Convert.ToDecimal(str_output_inb[l]);
-                        str_kirva[l].factor = Convert.ToDecimal(str_factor[l]);
+                        str_kirva[l].index = (long)Convert.ToDouble(str_index[l], CultureInfo.InvariantCulture);
+                        str_kirva[l].input_index_em = (long)Convert.ToDouble(str_input_index_em[l], CultureInfo.InvariantCulture);
+                        str_kirva[l].input_index_av = (long)Convert.ToDouble(str_input_index_av[l], CultureInfo.InvariantCulture);
+                        str_kirva[l].output_inb = Convert.ToDecimal(str_output_inb[l], CultureInfo.InvariantCulture);
+                        str_kirva[l].factor = Convert.ToDecimal(str_factor[l], CultureInfo.InvariantCulture);
                     }
                 }
                              
             }
             catch
             {
+                MatrixCount = ll_count;
+                str_kirva = lstr_kirva;
                 return "eror while read then file";
             }
 
@@ -115,8 +121,8 @@ namespace SyraVio
                     ls_line = str_kirva[l].index.ToString() + "\t"
                          + str_kirva[l].input_index_em.ToString() + "\t"
                          + str_kirva[l].input_index_av.ToString() + "\t"
-                         + str_kirva[l].factor.ToString("0.000000000000000") + "\t"
-                         + str_kirva[l].output_inb.ToString("0.000000000000000");
+                         + str_kirva[l].factor.ToString("0.000000000000000", CultureInfo.InvariantCulture) + "\t"
+                         + str_kirva[l].output_inb.ToString("0.000000000000000", CultureInfo.InvariantCulture);
 
                     sw.WriteLine(ls_line);
                 }
@@ -261,7 +267,8 @@ namespace SyraVio
 
         /// <summary>
         /// Calculates F for a mating without adding it to the pedigree: the spare slot is filled
-        /// and then overwritten on the next call. A parent of 0 means unknown and gives 0.
+        /// and then overwritten on the next call. A parent of 0 means unknown and gives 0; a
+        /// calculation that fails, as for a parent past the loaded animals, gives 0 too.
         /// </summary>
         public double CalcKirva(int al_index_av, int al_index_em)
         {
@@ -273,7 +280,7 @@ namespace SyraVio
             str_kirva[l].input_index_em = al_index_em;
             str_kirva[l].input_index_av = al_index_av;
 
-            CalcMatrix(l, l);
+            if (!CalcMatrix(l, l)) return 0;
 
             return Convert.ToDouble(str_kirva[l].output_inb);
 

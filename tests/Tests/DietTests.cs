@@ -117,6 +117,14 @@ namespace Tests
 			r.Solve(new Diet());
 			r.AssertSolution(55.0 / 3, 1, 5, 1.0 / 3);
 
+			// The same limits with no lower bound on nutrient 1.
+			r = Ration.P();
+			r.ad_in_tchula_gvuldown[1] = 0;
+			r.ad_in_gvulup[1] = 1;
+			r.ad_in_gvuldown[2] = 2;
+			r.Solve(new Diet());
+			r.AssertSolution(35.0 / 3, 1, 1, 5.0 / 3);
+
 			// Nutrient 2 at least 1.0 times nutrient 1.
 			r = Ration.P();
 			r.yechasim = 1;

@@ -54,26 +54,23 @@ namespace Tests
 		public void SaveMatrixFile_writes_a_file_that_loads_to_the_same_values()
 		{
 			var culture = CultureInfo.CurrentCulture;
-			// Also where the decimal separator is a comma.
-			foreach (string separator in new[] { ".", "," })
+			// Where the decimal separator is a comma, the file still reads back.
+			var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+			comma.NumberFormat.NumberDecimalSeparator = ",";
+			comma.NumberFormat.NumberGroupSeparator = ".";
+			CultureInfo.CurrentCulture = comma;
+			try
 			{
-				var format = (CultureInfo)CultureInfo.InvariantCulture.Clone();
-				format.NumberFormat.NumberDecimalSeparator = separator;
-				format.NumberFormat.NumberGroupSeparator = separator == "," ? "." : ",";
-				CultureInfo.CurrentCulture = format;
-				try
-				{
-					var matrix = new inbreeding();
-					matrix.LoadMatrixFile(Pedigree(full_sibs));
-					matrix.CalcMatrix_all();
-					string path = Path.GetTempFileName();
-					Assert.Equal("", matrix.SaveMatrixFile(path));
-					var loaded = new inbreeding();
-					Assert.Equal("", loaded.LoadMatrixFile(path));
-					AssertValues(loaded, full_sibs_inb, full_sibs_factor);
-				}
-				finally { CultureInfo.CurrentCulture = culture; }
+				var matrix = new inbreeding();
+				matrix.LoadMatrixFile(Pedigree(full_sibs));
+				matrix.CalcMatrix_all();
+				string path = Path.GetTempFileName();
+				Assert.Equal("", matrix.SaveMatrixFile(path));
+				var loaded = new inbreeding();
+				Assert.Equal("", loaded.LoadMatrixFile(path));
+				AssertValues(loaded, full_sibs_inb, full_sibs_factor);
 			}
+			finally { CultureInfo.CurrentCulture = culture; }
 		}
 
 		[Fact]

@@ -16,8 +16,8 @@ int[] ai_ret_errors = new int[11];
 double ad_ret_cost = 0;
 long ai_ret_degel = 0;
 
-Array.Fill(ad_in_gvulup, 99999.0);
-Array.Fill(ad_in_tchula_gvulup, 99999.0);
+Array.Fill(ad_in_gvulup, JalviNia.Diet.ii_con_max_number);
+Array.Fill(ad_in_tchula_gvulup, JalviNia.Diet.ii_con_max_number);
 double[] protein = { 0, 0.09, 0.48, 0.15 };
 double[] price = { 0, 0.25, 0.45, 0.15 };
 for (int food = 1; food <= 3; food++)

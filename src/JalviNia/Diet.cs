@@ -336,7 +336,7 @@ namespace JalviNia
 					if (System.Math.Abs(a11[j, 1] - id_constant_power_big[15]) < id_constant_power_small[7]) 
 						a11[j, 1] = ii_con_max_number;
 					if (System.Math.Abs(a11[j, 2] + id_constant_power_big[15]) < id_constant_power_small[7]) 
-						a11[j, 2] = -99999.0;
+						a11[j, 2] = -ii_con_max_number;
 					a9 = 0.0;
 					if (System.Math.Abs(a11[j, 1] - ii_con_max_number) > id_constant_power_small[5])  
 						a9 = cje[j];
@@ -367,7 +367,7 @@ namespace JalviNia
 				{
 					if (minmax > 0.0)
 					{
-						id_bound_price[1, j] = -99999.0;
+						id_bound_price[1, j] = -ii_con_max_number;
 						id_bound_price[2, j] = ad_cje_new[j] - id_zel[j];
 					}
 					else
@@ -415,7 +415,7 @@ namespace JalviNia
 					if (System.Math.Abs(a20[j, 1] - id_constant_power_big[15]) < 
 						id_constant_power_small[5]) a20[j, 1] = ii_con_max_number;
 					if (System.Math.Abs(a20[j, 2] + id_constant_power_big[15]) < 
-						id_constant_power_small[5]) a20[j, 2] = -99999.0;
+						id_constant_power_small[5]) a20[j, 2] = -ii_con_max_number;
 					a10 = 0.0;
 					if (System.Math.Abs(a20[j, 1] - ii_con_max_number) > 
 						id_constant_power_small[5]) a10 = ad_cje_new[j];

@@ -25,8 +25,8 @@ namespace Tests
 		{
 			tchulot = contents.Length;
 			mezonot = mechir.Length;
-			Array.Fill(ad_in_gvulup, 99999.0);
-			Array.Fill(ad_in_tchula_gvulup, 99999.0);
+			Array.Fill(ad_in_gvulup, Diet.ii_con_max_number);
+			Array.Fill(ad_in_tchula_gvulup, Diet.ii_con_max_number);
 			for (int i = 1; i <= tchulot; i++)
 			{
 				ad_in_tchula_gvuldown[i] = gvuldown[i - 1];
@@ -68,7 +68,7 @@ namespace Tests
 			p.Solve(new Diet());
 			Assert.Equal(-4.0 / 3, p.ad_ret_dual_val_con[1, 2], 9);
 			Assert.Equal(-1.0 / 3, p.ad_ret_dual_val_con[2, 2], 9);
-			double[] price_lw = { 1.5, 1, 7.0 / 3 }, price_up = { 3, 4, 99999 };
+			double[] price_lw = { 1.5, 1, 7.0 / 3 }, price_up = { 3, 4, Diet.ii_con_max_number };
 			for (int j = 1; j <= 3; j++)
 			{
 				Assert.Equal(price_lw[j - 1], p.ad_ret_sens_lw[j, 1], 9);

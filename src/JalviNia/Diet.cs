@@ -791,7 +791,7 @@ namespace JalviNia
 					// bound, or 1e-12 for a zero bound). The multiplier from row 1's rhs below
 					// cancels that, so the row ends with rhs equal to the bound divided by the row-1
 					// coefficient. This needs a nonzero row-1 coefficient for each bounded food.
-					ad_forsi[n] = -id_in_gvulup[i] / (id_kamut[0 + 1, i] * id_kamut[0 + 1, 0]);
+					ad_forsi[n] = -id_in_gvulup[i] / (id_kamut[1, i] * id_kamut[1, 0]);
 					ii_ind_rhs[n] = 1;
 					ii_contyp[n] = -1;
 					id_kamut[n, i] = 1.0;
@@ -804,7 +804,7 @@ namespace JalviNia
 				{
 					jj1 = jj1 + 1;
 					n = n + 1;
-					ad_forsi[n] = id_in_gvulDown[i] / (id_kamut[0 + 1, i] * id_kamut[0 + 1, 0]);
+					ad_forsi[n] = id_in_gvulDown[i] / (id_kamut[1, i] * id_kamut[1, 0]);
 					ii_ind_rhs[n] = 1;
 					ii_contyp[n] = +1;
 					id_kamut[n, i] = 1.0;

@@ -495,15 +495,15 @@ namespace JalviNia
 					a20[i1, 2] = id_constant_power_big[15];
 					for (j2 = 1; j2 <= ii_no_mezonot_gvuldown - ii_in_no_mezonot; j2++)
 					{
-						double j1 = id_constant_power_big[15];
+						double id_step = id_constant_power_big[15];
 						for (j = 1; j <= ii_amt_rows; j++)
 						{
 							a13 = id_kamut_new[j, 0] / (id_kamut_new[j, 
 								ii_in_no_mezonot + j2] + id_constant_power_small[15]);
 							if ((id_kamut_new[j, ii_in_no_mezonot + 
-								j2] > 0.0) && (a13 <= j1)) j1 = a13;
+								j2] > 0.0) && (a13 <= id_step)) id_step = a13;
 						}//end for (int j...)
-						a10 = id_kamut_new[i, 0] - j1 * 
+						a10 = id_kamut_new[i, 0] - id_step * 
 							id_kamut_new[i, ii_in_no_mezonot + j2];
 						if (a10 < a20[i1, 2]) a20[i1, 2] = a10;
 						if (a10 > a20[i1, 1]) a20[i1, 1] = a10;
@@ -512,15 +512,15 @@ namespace JalviNia
 					for (; j2 <= ii_no_mezonot_gvuldown + ii_amt_rows - 
 						ai_no_tchlot_no_gvol - ii_in_no_mezonot; j2++)
 					{
-						double j3 = id_constant_power_big[15];
+						double id_step = id_constant_power_big[15];
 						for (j = 1; j <= ii_amt_rows; j++)
 						{
 							a13 = id_kamut_new[j, 0] / (id_kamut_new[j, 
 								ii_in_no_mezonot + j2] + id_constant_power_small[15]);
 							if ((id_kamut_new[j, ii_in_no_mezonot + 
-								j2] > 0.0) && (a13 <= j3)) j3 = a13;
+								j2] > 0.0) && (a13 <= id_step)) id_step = a13;
 						}//end for (int j...)
-						a10 = id_kamut_new[i, 0] - j3 * 
+						a10 = id_kamut_new[i, 0] - id_step * 
 							id_kamut_new[i, ii_in_no_mezonot + j2];
 						if (a10 < a20[i1, 2]) a20[i1, 2] = a10;
 						if (a10 > a20[i1, 1]) a20[i1, 1] = a10; 

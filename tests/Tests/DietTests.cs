@@ -68,7 +68,7 @@ namespace Tests
 			p.Solve(new Diet());
 			Assert.Equal(-4.0 / 3, p.ad_ret_dual_val_con[1, 2], 9);
 			Assert.Equal(-1.0 / 3, p.ad_ret_dual_val_con[2, 2], 9);
-			double[] price_lw = { 1.5, 1, 7.0 / 3 }, price_up = { 3, 4, Diet.ii_con_max_number };
+			double[] price_lw = { 1.5, 1, 7.0 / 3 }, price_up = { 3, 4, 99999 };
 			for (int j = 1; j <= 3; j++)
 			{
 				Assert.Equal(price_lw[j - 1], p.ad_ret_sens_lw[j, 1], 9);
